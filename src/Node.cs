@@ -73,10 +73,9 @@ namespace MyXMLEditor {
                         endknoten = -1;
                     } else {
                         // Neue EIgenschaft anlegen
-                        bool hilf = p_trennzeichen.isTrennzeichen (a);
-                        // Put the separator back so the Property constructor sees it first and
-                        // stops at once with an invalid, discarded value.
-                        if (hilf == true) p_position--;
+                        // Put the character back so the Property constructor reads it first: an
+                        // opening quote starts the value, a separator ends it at once invalid.
+                        p_position--;
                         Property hilfsproperty = new Property (p_file, ref p_position, ref p_length, p_trennzeichen);
                         if (hilfsproperty.isValid ()) m_properties.Add (hilfsproperty);
                     }
