@@ -498,12 +498,12 @@ namespace MyXMLEditor
         {
             if(m_selectedNode!=null && m_copyNode!=null)
             {
-                if(m_copy && !isChildOf(m_selectedNode,m_copyNode))
+                if(m_copy && !isChildOf(m_copyNode,m_selectedNode))
                 {
                     Node n = m_copyNode.makecopy();
                     m_selectedNode.Nodes.Add(n);
                 }
-                if (!m_copy && !isChildOf(m_selectedNode, m_copyNode))
+                if (!m_copy && !isChildOf(m_copyNode, m_selectedNode))
                 {
                     if (m_copyNode.Parent != null)
                         m_copyNode.Parent.Nodes.Remove(m_copyNode);
