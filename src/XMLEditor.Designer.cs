@@ -181,7 +181,10 @@ namespace MyXMLEditor
         {
             if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                m_root = Node.loadFile(openFileDialog.FileName);
+                Node geladen = Node.loadFile(openFileDialog.FileName);
+                if (geladen == null)
+                    return;
+                m_root = geladen;
                 m_nodeTreeView.Nodes.Clear();
                 m_nodeTreeView.Nodes.Add(m_root);
                 SelectedNode = m_root;
@@ -444,10 +447,10 @@ namespace MyXMLEditor
                     bool shift = (e.KeyState & 4) == 4;
                     if (shift)
                     {
-                        foreach (Property prop in plist)
+                        foreach (Property prop in plist.ToArray())
                             n.m_properties.Add(prop.makecopy());
                     }
-                    else
+                    else if (n.m_properties != plist)
                     {
                         foreach (Property prop in plist)
                             n.m_properties.Add(prop);

@@ -158,6 +158,9 @@ namespace MyXMLEditor {
             // Abbrechen lässt den Baum, wie er war
             Dialog ("buttonload", null);
             Assert.Same (geladen, Root);
+            // Eine leere Datei lädt nicht und lässt den Baum ebenso
+            Dialog ("buttonload", Datei (""));
+            Assert.Same (geladen, Root);
         }
 
         //
@@ -392,6 +395,12 @@ namespace MyXMLEditor {
             Ablegen (Werte, b.getProperty (2), Mitte (b.getProperty (0).Bounds), false);
             Assert.Equal (new[] { "2", "w", "1" }, Texte (b.m_properties));
             Assert.Equal (new[] { "2", "w", "1" }, Texte (Werte.Controls.Cast<Property> ()));
+
+            // Das Wertefeld auf den eigenen Knoten: mit Shift verdoppelt, ohne bleibt es
+            Ablegen (Baum, b.m_properties, Mitte (b.Bounds), true);
+            Assert.Equal (new[] { "2", "w", "1", "2", "w", "1" }, Texte (b.m_properties));
+            Ablegen (Baum, b.m_properties, Mitte (b.Bounds), false);
+            Assert.Equal (6, b.getPropertyCount ());
         }
 
         //
