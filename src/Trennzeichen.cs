@@ -29,28 +29,28 @@ namespace MyXMLEditor {
         }
 
         // Lade Trennzeichen hilft nicht gegen unlösbarem Problem
-        public Trennzeichen (char[] p_p_file, ref int p_p_position, ref int p_length) {
+        public Trennzeichen (char[] p_file, ref int p_position, ref int p_length) {
             // Standard Trennzeichen
             m_nodeStart = '<';
             m_nodeEnd = '>';
             m_endTag = '\\';
 
             // Zeichen die den Knotenanfang und Ende bezeichnen
-            m_nodeStart = p_p_file[0];
-            m_nodeEnd = p_p_file[1];
+            m_nodeStart = p_file[0];
+            m_nodeEnd = p_file[1];
 
             // Trennzeichen
-            char a = p_p_file[2];
-            p_p_position = 3;
-            while (a != m_nodeStart && p_p_position < p_length) {
+            char a = p_file[2];
+            p_position = 3;
+            while (a != m_nodeStart && p_position < p_length) {
                 m_trennzeichen.Add (a);
-                a = p_p_file[p_p_position++];
+                a = p_file[p_position++];
             }
             // Das endtag wird erst nach den ersten Trennzeichen 
             // gesucht
         
             // Endtag
-            a = p_p_file[p_p_position++];
+            a = p_file[p_position++];
             // Skips separators inside the header tag; the first other character becomes the end
             // tag marker, else the default backslash stays.
             while (isNodeEnd (a) == false) {
@@ -58,15 +58,15 @@ namespace MyXMLEditor {
                     m_endTag = a;
                     break;
                 }
-                a = p_p_file[p_p_position++];
+                a = p_file[p_position++];
             }
             // Bis zum Knotenende überlesen
             while (isNodeEnd (a) == false) {
-                a = p_p_file[p_p_position++];
+                a = p_file[p_position++];
             }
 
             // Das folgende Zeichen wird übersprungen
-            p_p_position++;
+            p_position++;
         }
         //
         //Das Trennzeichen p_trennzeichen hinzufügen
