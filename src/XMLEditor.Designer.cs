@@ -223,7 +223,7 @@ namespace MyXMLEditor
                         parent.Nodes.Remove(child);
                         parent.Nodes.Insert(index-1, child);
                     }
-                    SelectedNode = (Node)child;
+                    SelectedNode = child;
                 }
             }
             else
@@ -257,7 +257,7 @@ namespace MyXMLEditor
                         parent.Nodes.Remove(child);
                         parent.Nodes.Insert(index + 1, child);
                     }
-                    SelectedNode = (Node)child;
+                    SelectedNode = child;
                 }
             }
             else
@@ -379,7 +379,6 @@ namespace MyXMLEditor
                 }
                 if (e.Data.GetDataPresent(typeof(System.Collections.Generic.List<Property>)))
                 {
-                    System.Collections.Generic.List<Property> plist = (System.Collections.Generic.List<Property>)e.Data.GetData(typeof(System.Collections.Generic.List<Property>));
                     bool shift = (e.KeyState & 4) == 4;
                     if (shift)
                         e.Effect = System.Windows.Forms.DragDropEffects.Copy;
@@ -389,7 +388,6 @@ namespace MyXMLEditor
                 }
                 if (e.Data.GetDataPresent(typeof(Property)))
                 {
-                    Property p = (Property)e.Data.GetData(typeof(Property));
                     bool shift = (e.KeyState & 4) == 4;
                     if (shift)
                         e.Effect = System.Windows.Forms.DragDropEffects.Copy;
