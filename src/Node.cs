@@ -88,8 +88,8 @@ namespace MyXMLEditor {
                         if (p_trennzeichen.isEndTag (a) == false) {
                             // Neuen Knoten anlegen
                             p_position--;
-                            // The child starts parsing at its own start delimiter because the
-                            // position was stepped back.
+                            // The position was stepped back, so the child reads this first name
+                            // character again.
                             Node hilfsknoten = new Node (p_file, ref p_position, ref p_length, p_trennzeichen);
                             Nodes.Add (hilfsknoten);
                             schritt = 1;
